@@ -21,23 +21,17 @@ public class camevents : MonoBehaviour {
 	void Update () {
        Cams[Index].SetActive(true);
 
-
-     // Sends the index back to the first camera once it reaches 4.
-     if (Index == 4) { 
-       
-       Index = 0;
-
-     }
-
     }
 
     /// <summary>
-    /// The next camera is turned on before the current one is turned off.
+    /// The next camera is turned on before the current one is turned off. After the last camera
+    /// it comes back to the first.
     /// </summary>
     public void NextCam(){
-       Index++;
+       int last = Index;
+       Index = (Index + 1) % Cams.Length;
        Cams[Index].SetActive(true);
-       Cams[Index-1].SetActive(false);
+       Cams[last].SetActive(false);
 
 
      }

@@ -110,6 +110,8 @@ public class pickanddropscript : MonoBehaviour {
 			actioncam.SetActive (false);
 			maincam.SetActive (true);
 			gameObject.GetComponent<Rigidbody> ().constraints=RigidbodyConstraints.None;
+			// Released once, so a later freeze at the drop point holds.
+			quantity = 0;
 		}
 		// One-shot. Each passenger starts 3 units along -X from the "pickedup" object and walks to
 		// "droppoint". Both tags need an active object.
@@ -137,6 +139,8 @@ public class pickanddropscript : MonoBehaviour {
 			spaceship.GetComponent<Animator> ().SetBool ("isUp", false);
 			// Resets the toggle so the next Space_Up_Down call raises the spaceship.
 			upOrDown=0;
+			// Calls the passengers: the next Update places them and they walk to "droppoint".
+			drop=true;
 		
 			// Freezing every axis holds the vehicle still while the pickup camera is active.
 			gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;

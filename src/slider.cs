@@ -4,11 +4,12 @@ using UnityEngine.UI;
 public class slider : MonoBehaviour {
 
 	/// <summary>
-	/// Static and not set in this class, so it must be assigned before this Start runs.
+	/// The speed Slider on this object, set in Start.
 	/// </summary>
 	public static Slider speed;
 	// Use this for initialization
 	void Start () {
+		speed = GetComponent<Slider> ();
 		speed.value = 0;
 	}
 	
