@@ -60,7 +60,7 @@ public class pickanddropscript : MonoBehaviour {
 		explosion.SetActive (false);
 		actioncam.SetActive (false);
 		actioncam2.SetActive (false);
-		maincam.SetActive (true);
+		maincam.SetActive (false);
 
 
 	}

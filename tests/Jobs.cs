@@ -85,10 +85,10 @@ public class Jobs {
 		Assert.Equal (0, pickanddropscript.quantity);
 		Assert.Equal (1f, Time.timeScale);
 		Assert.True (On ("animatedcam") && On ("handspeed") && On ("text"));
-		Assert.False (On ("canvas"));
+		Assert.False (On ("canvas") || On ("maincam"));
 		pickanddropscript.dropcol = false;
 		Example.Frames (4.9f);
-		Assert.False (On ("dropcollider") || On ("canvas"));
+		Assert.False (On ("dropcollider") || On ("canvas") || On ("maincam"));
 		Assert.True (On ("animatedcam"));
 		pickanddropscript.dropcol = true;
 		Example.Frames (0.2f);
